@@ -258,14 +258,11 @@ public partial class NetNetAllied : FT.BasePage
                     if (Thread.CurrentThread.CurrentUICulture.ToString() == "hi-IN")
                     {                      
                         // The cache key removed here is "CustArea6", but LoadFooterDiv reads and
-                        // writes "MainPageFooter", so this removal does not force the footer to be
+                        // writes each culture's own key, so this removal does not force the footer to be
                         // reloaded.
                         HttpContext.Current.Cache.Remove("CustArea6");
                         control = (HtmlGenericControl)this.FindControl("CustArea6");
-                        // Hindi and other cultures share the cache key "MainPageFooter", so
-                        // whichever file is cached first is served to both until the 20-minute
-                        // entry expires.
-                        control.InnerHtml = LoadFooterDiv("./Hindi/Files/CA6.htm", "MainPageFooter");
+                        control.InnerHtml = LoadFooterDiv("./Hindi/Files/CA6.htm", "MainPageFooterHindi");
                     }
                     else
                     {                      
