@@ -46,7 +46,6 @@ public partial class NetNetAllied : FT.BasePage
 
             this.Page.Title = "Net.Net " + ConfigManager.MAIN_PAGE_TITLE;
             bool hasDiet = false; bool hasTWS = false;
-            string gsKey = string.Empty;
 
             if (Request.QueryString["MenuId"] != null)
             {
@@ -139,7 +138,6 @@ public partial class NetNetAllied : FT.BasePage
                 // fields keep their empty defaults.
                 objUser = SessionManager.GetLoggedinUser;
 
-                System.DateTime dtLastLogin = objUser.DateLastLogin;
                 strLastLoginTime = objUser.DateLastLogin.ToString("MMM dd yyyy hh:mm:ss tt");
                 strUserId = objUser.UserId;
                 strGroupId = objUser.GroupId;
