@@ -216,15 +216,13 @@ public partial class NetNetAllied : FT.BasePage
                 {
                     bLoginThroughOdin = true;
                     LBLogout.InnerText = "Close";
-                    string strPageContent = ResourceManager.GetCultureSpecificNames(LBLogout.InnerText.ToString());
-                    LBLogout.InnerText = strPageContent.ToString();
+                    LBLogout.InnerText = ResourceManager.GetCultureSpecificNames(LBLogout.InnerText);
                     LBLogout.Attributes.Add("onclick", "javascript:showAlliedConfirmLogOffMsg('Y');");
                 }
                 else
                 {
                     LBLogout.InnerText = "Logout";
-                    string strPageContent = ResourceManager.GetCultureSpecificNames(LBLogout.InnerText.ToString());
-                    LBLogout.InnerText = strPageContent.ToString();
+                    LBLogout.InnerText = ResourceManager.GetCultureSpecificNames(LBLogout.InnerText);
                     LBLogout.Attributes.Add("onclick", "javascript:showAlliedConfirmLogOffMsg('N');");
                 }
 
@@ -245,8 +243,7 @@ public partial class NetNetAllied : FT.BasePage
                 {
                     bLoginThroughOdin = true;
                     LBLogout.InnerText = "Close";
-                    string strPageContent = ResourceManager.GetCultureSpecificNames(LBLogout.InnerText.ToString());
-                    LBLogout.InnerText = strPageContent.ToString();
+                    LBLogout.InnerText = ResourceManager.GetCultureSpecificNames(LBLogout.InnerText);
                     LBLogout.Attributes.Add("onclick", "javascript:showAlliedConfirmLogOffMsg('Y');");
                 }
                 HtmlGenericControl control = null;
